@@ -1,0 +1,11 @@
+namespace EvnoLia.RealTimeSupport.Enums;
+
+/// <summary>
+/// What an announcement is about.
+/// </summary>
+public enum AnnouncementType
+{
+    Information,
+    Maintenance,
+    Update
+}

@@ -1,0 +1,10 @@
+namespace EvnoLia.RealTimeSupport.Enums;
+
+/// <summary>
+/// The product an installation runs.
+/// </summary>
+public enum InstallationProduct
+{
+    Desktop,
+    Service
+}
