@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -11,7 +12,7 @@ public class JsonTextUtcDateTimeConverter : JsonConverter<DateTime>
     public override DateTime Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
     {
         var isoStr = reader.GetString() ?? string.Empty;
-        return DateTime.Parse(isoStr);
+        return DateTime.Parse(isoStr, CultureInfo.CurrentCulture, DateTimeStyles.AdjustToUniversal);
     }
 
     public override void Write(Utf8JsonWriter writer, DateTime value, JsonSerializerOptions options)

@@ -26,7 +26,9 @@ public class SerializationTests
         var json = JsonSerializer.Serialize(value, options);
 
         Assert.Equal("\"2024-05-06T07:08:09Z\"", json);
-        Assert.Equal(value.AddMilliseconds(-123), JsonSerializer.Deserialize<DateTime>(json, options).ToUniversalTime());
+        var read = JsonSerializer.Deserialize<DateTime>(json, options);
+        Assert.Equal(value.AddMilliseconds(-123), read);
+        Assert.Equal(DateTimeKind.Utc, read.Kind);
     }
 
     [Fact]
