@@ -115,7 +115,7 @@ public class ProductVersion
     /// <exception cref="ArgumentException">Invalid version string</exception>
     public static long Parse(string value)
     {
-        var result = (long)0;
+        var result = 0L;
         var invalid = false;
 
         // Split the version into many parts
@@ -124,7 +124,7 @@ public class ProductVersion
         // Make sure to have the 4 parts needed to build a version
         if (parts.Length == DEFAULT_PARTS_COUNT)
         {
-            var weight = (long)1;
+            var weight = 1L;
 
             // For each part (from least significant to most)
             for (var iPart = parts.Length - 1; iPart >= 0; iPart--)
