@@ -30,7 +30,7 @@ namespace EvnoLia.RealTimeSupport.Core.Serialization
         public static string Convert(string json)
         {
             // The JSON must have a single top-level property, which becomes the root element.
-            var xdoc = Newtonsoft.Json.JsonConvert.DeserializeXNode(json);
+            var xdoc = JsonConvert.DeserializeXNode(json);
             if (xdoc.Root != null)
             {
                 // Only direct children of the root are flattened. Their child elements are
@@ -42,8 +42,7 @@ namespace EvnoLia.RealTimeSupport.Core.Serialization
                 }
             }
 
-            var result = xdoc.ToString();
-            return result;
+            return xdoc.ToString();
         }
     }
 }
