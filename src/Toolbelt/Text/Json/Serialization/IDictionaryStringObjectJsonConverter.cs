@@ -56,8 +56,7 @@ namespace Toolbelt.Text.Json.Serialization
             var keys = dictionary.Keys.ToList();
             foreach (var key in keys)
             {
-                var dynValue = dictionary[key];
-                if (!(dynValue is JsonElement value))
+                if (!(dictionary[key] is JsonElement value))
                 {
                     continue;
                 }
